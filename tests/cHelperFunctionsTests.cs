@@ -10,17 +10,21 @@ public class cHelperFunctionsTests
         return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".lnk");
     }
 
+    private static void AssertShortcut(string filename, string linkPath, string sDescWanted, string sArgumentsWanted)
+    {
+        string sDesc;
+        string sArguments;
+        Assert.Equal(linkPath, cHelperFunctions.GetShortcutpath(filename, out sDesc, out sArguments));
+        Assert.Equal(sDescWanted, sDesc);
+        Assert.Equal(sArgumentsWanted, sArguments);
+    }
+
     [Fact]
     public void CreateShortcut_ReadsBackTargetAndDescription()
     {
         string filename = NewPath();
-        string sDesc;
-        string sArguments;
-
         Assert.True(cHelperFunctions.CreateShortcut("tools/app.exe", filename, "<x a=\"1\">hello</x>"));
-        Assert.Equal("tools/app.exe", cHelperFunctions.GetShortcutpath(filename, out sDesc, out sArguments));
-        Assert.Equal("<x a=\"1\">hello</x>", sDesc);
-        Assert.Equal(string.Empty, sArguments);
+        AssertShortcut(filename, "tools/app.exe", "<x a=\"1\">hello</x>", string.Empty);
         File.Delete(filename);
     }
 
@@ -28,8 +32,6 @@ public class cHelperFunctionsTests
     public void ExistingArguments_KeptOnUpdate_LostOnDelete()
     {
         string filename = NewPath();
-        string sDesc;
-        string sArguments;
         // Written in the stand-in's format, since nothing in the library sets arguments.
         using (BinaryWriter writer = new BinaryWriter(File.Create(filename)))
         {
@@ -38,19 +40,13 @@ public class cHelperFunctionsTests
             writer.Write("old");
         }
 
-        Assert.Equal("old.exe", cHelperFunctions.GetShortcutpath(filename, out sDesc, out sArguments));
-        Assert.Equal("old", sDesc);
-        Assert.Equal("-x 1", sArguments);
+        AssertShortcut(filename, "old.exe", "old", "-x 1");
 
         Assert.True(cHelperFunctions.CreateShortcut("new.exe", filename, "new"));
-        Assert.Equal("new.exe", cHelperFunctions.GetShortcutpath(filename, out sDesc, out sArguments));
-        Assert.Equal("new", sDesc);
-        Assert.Equal("-x 1", sArguments);
+        AssertShortcut(filename, "new.exe", "new", "-x 1");
 
         Assert.True(cHelperFunctions.CreateShortcut("other.exe", filename, "other", true));
-        Assert.Equal("other.exe", cHelperFunctions.GetShortcutpath(filename, out sDesc, out sArguments));
-        Assert.Equal("other", sDesc);
-        Assert.Equal(string.Empty, sArguments);
+        AssertShortcut(filename, "other.exe", "other", string.Empty);
         File.Delete(filename);
     }
 
@@ -61,12 +57,8 @@ public class cHelperFunctionsTests
         Assert.False(cHelperFunctions.CreateShortcut("tools/app.exe", missing, "desc"));
 
         string filename = NewPath();
-        string sDesc;
-        string sArguments;
         File.WriteAllText(filename, "not a shortcut");
-        Assert.Equal(string.Empty, cHelperFunctions.GetShortcutpath(filename, out sDesc, out sArguments));
-        Assert.Equal(string.Empty, sDesc);
-        Assert.Equal(string.Empty, sArguments);
+        AssertShortcut(filename, string.Empty, string.Empty, string.Empty);
         File.Delete(filename);
     }
 }
